@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using Microsoft.Phone.Net.NetworkInformation;
 using Microsoft.Phone.Tasks;
+using Windows.Networking.Connectivity;
 
 namespace WindowsPhoneInfo
 {
@@ -21,6 +23,7 @@ namespace WindowsPhoneInfo
             _mobileOperator = DeviceNetworkInformation.CellularMobileOperator;
             _Networkavailable = DeviceNetworkInformation.IsNetworkAvailable;
             _IsWiFiEnabled = DeviceNetworkInformation.IsWiFiEnabled;
+            _IpAddress = NetworkInformation.GetHostNames().FirstOrDefault(hostName => hostName.IPInformation != null)?.DisplayName;
             // Enumerating this list queries the phone's interfaces, which can take noticeable time
             // on the calling thread.
             NetworkInterfaceList networkInterfaceList = new NetworkInterfaceList();
