@@ -7,7 +7,8 @@ namespace Example
     public class Program
     {
         /// <summary>
-        /// Prints the phone's network snapshot and, given a settings kind, opens its settings page.
+        /// Prints the phone's network snapshot, read from the stand-in's PHONE_* variables
+        /// (PHONE_IP: the addresses), and, given a settings kind, opens its settings page.
         /// </summary>
         public static void Main(string[] args)
         {
