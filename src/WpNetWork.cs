@@ -8,7 +8,7 @@ namespace WindowsPhoneInfo
 {
     public class WpNetWork
     {
-        private string _mobileOperator;
+        private string _MobileOperator;
         private bool _Networkavailable;
         private string _NetworkInterface;
         private bool _IsWiFiEnabled;
@@ -20,7 +20,7 @@ namespace WindowsPhoneInfo
         /// </summary>
         public WpNetWork()
         {
-            _mobileOperator = DeviceNetworkInformation.CellularMobileOperator;
+            _MobileOperator = DeviceNetworkInformation.CellularMobileOperator;
             _Networkavailable = DeviceNetworkInformation.IsNetworkAvailable;
             _IsWiFiEnabled = DeviceNetworkInformation.IsWiFiEnabled;
             _IpAddress = NetworkInformation.GetHostNames().FirstOrDefault(hostName => hostName.IPInformation != null)?.DisplayName;
@@ -115,7 +115,7 @@ namespace WindowsPhoneInfo
         {
             get
             {
-                return this._mobileOperator;
+                return this._MobileOperator;
             }
         }
 
