@@ -83,16 +83,7 @@ namespace WindowsPhoneInfo
                 // Builds "names|types|subtypes", where each part is a comma list in the same
                 // interface order. For example, a 3G and a Wi-Fi link give "n1,n2|t1,t2|3G,WiFi".
                 // TrimEnd removes only the trailing separator that each append leaves behind.
-                this._NetworkInterface = string.Format("{0}|{1}|{2}", interfaceNames.TrimEnd(new char[]
-                {
-                    ','
-                }), interfaceTypes.TrimEnd(new char[]
-                {
-                    ','
-                }), interfaceSubtypes.TrimEnd(new char[]
-                {
-                    ','
-                }));
+                this._NetworkInterface = string.Format("{0}|{1}|{2}", interfaceNames.TrimEnd(','), interfaceTypes.TrimEnd(','), interfaceSubtypes.TrimEnd(','));
                 return;
             }
             // If no interface qualified, the value is an empty string with no '|' separators, so
